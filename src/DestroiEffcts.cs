@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroiEffcts : MonoBehaviour {
+
+    public void DestroiBom()
+    {
+        gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class FBshare : MonoBehaviour {
+
+	void Start () {
+		
+	}
+
+    public void Share()
+    {
+    }
+}
