@@ -67,6 +67,10 @@ public class Dansungmay : MonoBehaviour
                 if (other.gameObject.GetComponent<Emty>().head <= 0)
                 {
                     ManaGer.Instance._emtyinsceen.Remove(other.gameObject);
+                    if (other.gameObject.GetComponent<Emty>()._haveitem)
+                    {
+                        ManaGer.Instance.GetRandumItem();
+                    }
                     if (Soundmanger._pnensound)
                     {
                         Camera.main.transform.GetChild(3).gameObject.GetComponent<AudioSource>().Play();

@@ -18,6 +18,8 @@ public class Loaddatajson : MonoBehaviour {
 	public List<object> socorelist;
 	int valuechek;
 	public GameObject showads;
+	public string urlcheck = "http://google.com";
+	public string urlmoregame = "http://203.0.113.40/moregame.txt";
 
 	void Start ()
 	{
@@ -38,7 +40,7 @@ public class Loaddatajson : MonoBehaviour {
 	{
 		// Any response counts as online; only a request error hides the panel and skips
 		// downloading the list.
-		WWW www = new WWW("http://google.com");
+		WWW www = new WWW(urlcheck);
 		yield return www;
 		if (www.error != null) {
 			showads.SetActive (false);
@@ -82,7 +84,7 @@ public class Loaddatajson : MonoBehaviour {
 	}
 
 	IEnumerator Check(){
-		WWW w = new WWW ("http://203.0.113.40/moregame.txt");
+		WWW w = new WWW (urlmoregame);
 		yield return w;
 		if (w.error != null) {
 			Debug.Log ("Error .. " + w.error);

@@ -295,6 +295,7 @@ public class Playermuving : MonoBehaviour
 						make.transform.GetChild(0).gameObject.SetActive(false);
 						make.transform.GetChild (1).gameObject.SetActive (true);
 						if (transform.GetChild (0).gameObject.active) {
+							_countbulls.RemoveAll (b => b == null);
 							if (_star < 3) {
 								// Below full power: at most one bullet alive and half a second
 								// between shots.
