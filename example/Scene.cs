@@ -261,7 +261,7 @@ public class Scene
 		GameObject model = Obj ("model", e);
 		GameObject gun = Obj ("gun", model, 0.3f, 0, 0);
 		gun.transform.localRotation = Quaternion.Euler (0, 90, 0);
-		Box<BoxCollider> (Obj ("sensor", model, 0.25f, 0, 0), 0.14f, true).gameObject.AddComponent<GunEmty> ();
+		Box<BoxCollider> (Obj ("sensor", model, 0.25f, 0, 0), 0.3f, true).gameObject.AddComponent<GunEmty> ();
 		GameObject canvas = Obj ("Canvas", e, 0, 0.3f, 0);
 		GameObject slider = Obj ("Slider", canvas);
 		Obj ("Background", slider);

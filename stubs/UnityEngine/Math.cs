@@ -175,8 +175,8 @@ namespace UnityEngine
 				double m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
 				double m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
 				double m00 = 1 - 2 * (y * y + z * z), m20 = 2 * (x * z - w * y);
-				double ex = Math.Asin (Math.Max (-1, Math.Min (1, -m12))), ey, ez;
-				if (Math.Abs (m12) < 0.99999) {
+				double cos = Math.Sqrt (m02 * m02 + m22 * m22), ex = Math.Atan2 (-m12, cos), ey, ez;
+				if (cos > 1e-5) {
 					ey = Math.Atan2 (m02, m22);
 					ez = Math.Atan2 (m10, m11);
 				} else {
