@@ -144,7 +144,7 @@ public class Scene
 		Obj ("arrow", s.player);
 		GameObject sungmay = Obj ("sungmay", s.player);
 		Box<BoxCollider2D> (Obj ("sensorcheck", s.player), Tank + 0.04f, true).gameObject.AddComponent<Checkmuving> ();
-		Box<BoxCollider2D> (Obj ("sensorgun", s.player), Tank + 0.04f, true).gameObject.AddComponent<GunPlayer> ();
+		Box<BoxCollider2D> (Obj ("sensorgun", s.player), Tank + 0.2f, true).gameObject.AddComponent<GunPlayer> ();
 		Obj ("undying", s.player, active: false);
 		GameObject shell = Obj ("shell", tag: "Untagged");
 		shell.AddComponent<Rigidbody> ();
