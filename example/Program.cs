@@ -35,19 +35,26 @@ public static class Program
 		Host.Frame ();
 		Console.WriteLine (Help);
 		Console.WriteLine (Status (s));
-		string line;
-		while ((line = Console.ReadLine ()) != null) {
-			string[] w = line.Trim ().Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			if (w.Length == 0) {
-				continue;
-			}
-			if (w [0] == "quit") {
-				break;
-			}
+		foreach (string[] w in Lines ()) {
 			string error = Command (s, w);
 			Console.WriteLine (error ?? Status (s));
 		}
 		return 0;
+	}
+
+	/// <summary>The typed commands, split into words, up to quit.</summary>
+	static IEnumerable<string[]> Lines ()
+	{
+		string line;
+		while ((line = Console.ReadLine ()) != null) {
+			string[] w = line.Trim ().Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length > 0 && w [0] == "quit") {
+				yield break;
+			}
+			if (w.Length > 0) {
+				yield return w;
+			}
+		}
 	}
 
 	static bool Number (string[] w, out int n)
@@ -190,17 +197,9 @@ public static class Program
 		Host.Frame ();
 		Console.WriteLine ("mapma placed: " + Tiles (s, null));
 		Console.WriteLine ("commands: brush tree|iron|water|title|none | move X Y | quit");
-		string line;
-		while ((line = Console.ReadLine ()) != null) {
-			string[] w = line.Trim ().Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-			if (w.Length == 0) {
-				continue;
-			}
-			if (w [0] == "quit") {
-				break;
-			}
+		foreach (string[] w in Lines ()) {
 			float x, y;
-			if (w [0] == "brush" && w.Length == 2 && "tree iron water title none".Contains (w [1])) {
+			if (w [0] == "brush" && w.Length == 2 && Array.IndexOf (new[] { "tree", "iron", "water", "title", "none" }, w [1]) >= 0) {
 				s.brush._tree = w [1] == "tree";
 				s.brush._iron = w [1] == "iron";
 				s.brush._water = w [1] == "water";
@@ -208,7 +207,7 @@ public static class Program
 			} else if (w [0] == "move" && w.Length == 3 && float.TryParse (w [1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse (w [2], NumberStyles.Float, CultureInfo.InvariantCulture, out y)) {
 				s.brush.transform.position = new Vector3 (x, y, 0);
 			} else {
-				Console.WriteLine ("unknown command: " + line.Trim ());
+				Console.WriteLine ("unknown command: " + string.Join (" ", w));
 				continue;
 			}
 			Host.Frame ();

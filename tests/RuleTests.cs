@@ -109,6 +109,20 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void EnemiesTurnWhenTheirSensorMeetsAWall ()
+	{
+		Scene s = Play.Level (1);
+		Emty e = Play.Enemy (s, 3, 3);
+		ManaGer._itemFreeze = false;
+		Play.Seconds (0.2f);
+		Vector3 before = e.rb2d.velocity;
+		Object.Instantiate (s.managerScript._tille, e.transform.Find ("model/sensor").position, Quaternion.identity);
+		Play.Seconds (0.1f);
+		Assert.NotEqual (before, e.rb2d.velocity);
+		Assert.NotEqual (Vector3.zero, e.rb2d.velocity);
+	}
+
+	[Fact]
 	public void AnEnemyAheadStopsThePlayer ()
 	{
 		Scene s = Play.Level (1);
