@@ -18,11 +18,6 @@ namespace SA.Common.Models
 
         public bool IsSuccess { get; private set; }
 
-        public bool IsFailed
-        {
-            get { return !IsSuccess; }
-        }
-
         public string Message { get; private set; }
     }
 }

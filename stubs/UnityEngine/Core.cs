@@ -67,9 +67,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
 		public GameObject (string name)
 		{
 			this.name = name;
@@ -276,7 +273,6 @@ namespace UnityEngine
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler (value); }
 		}
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate (Vector3 translation)
 		{

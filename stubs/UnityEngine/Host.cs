@@ -39,10 +39,9 @@ namespace UnityEngine
 			building = true;
 		}
 		/// <summary>Takes the tree out of the scene: a template for Instantiate, as a prefab asset is.</summary>
-		public static T Prefab<T> (T root) where T : Object
+		public static GameObject Prefab (GameObject root)
 		{
-			GameObject go = root is Component ? ((Component)(Object)root).gameObject : (GameObject)(Object)root;
-			foreach (GameObject g in Tree (go)) {
+			foreach (GameObject g in Tree (root)) {
 				g.inScene = false;
 				scene.Remove (g);
 			}

@@ -41,8 +41,6 @@ namespace UnityEngine
 		}
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
-		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 		public static Vector3 operator + (Vector3 a, Vector3 b)
 		{
@@ -89,10 +87,6 @@ namespace UnityEngine
 		public static Vector3 Scale (Vector3 a, Vector3 b)
 		{
 			return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
-		}
-		public static float Dot (Vector3 a, Vector3 b)
-		{
-			return a.x * b.x + a.y * b.y + a.z * b.z;
 		}
 		public static Vector3 Cross (Vector3 a, Vector3 b)
 		{

@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1;
-		public static float time { get { return (float)Host.time; } }
 	}
 
 	public enum KeyCode
