@@ -26,9 +26,14 @@ public class UImanager : MonoBehaviour
 		Instance = this;
 	}
 
+	/// <summary>Shows the total with points added, and keeps it as the best score where it is higher.</summary>
 	public void GettxtNowScore (int points)
 	{
 		textscore.text = (score + points).ToString ();
+		if (score + points > PlayerPrefs.GetInt ("hightscore")) {
+			PlayerPrefs.SetInt ("hightscore", score + points);
+			PlayerPrefs.Save ();
+		}
 	}
 
 	public void GetTexLife (int life)
@@ -51,17 +56,13 @@ public class UImanager : MonoBehaviour
 		}
 	}
 
-	/// <summary>Ends play with the win or lose part of the end panel and keeps the best score.</summary>
+	/// <summary>Ends play with the win or lose part of the end panel.</summary>
 	public void LostMenu (bool win)
 	{
 		ManaGer._isplay = false;
 		panelend.SetActive (true);
 		panelend.transform.FindChild ("win").gameObject.SetActive (win);
 		panelend.transform.FindChild ("lose").gameObject.SetActive (!win);
-		if (score > PlayerPrefs.GetInt ("hightscore")) {
-			PlayerPrefs.SetInt ("hightscore", score);
-			PlayerPrefs.Save ();
-		}
 		getplayerdata = win;
 	}
 

@@ -268,9 +268,23 @@ public class GooglePlayManager
         Debug.Log("[PlayServices] load leaderboards");
     }
 
-    /// <summary>Keeps the score if it beats the board's best; a null id is ignored.</summary>
+    static bool Connected(string call)
+    {
+        if (GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED)
+        {
+            return true;
+        }
+        Debug.Log("[PlayServices] " + call + ": not connected");
+        return false;
+    }
+
+    /// <summary>Keeps the score if it beats the board's best, while connected; a null id is ignored.</summary>
     public void SubmitScore(string leaderboardId, long score)
     {
+        if (!Connected("submit score " + score))
+        {
+            return;
+        }
         if (leaderboardId == null)
         {
             Debug.Log("[PlayServices] submit score " + score + " ignored: no leaderboard id");
@@ -286,6 +300,10 @@ public class GooglePlayManager
 
     public void ShowLeaderBoardById(string id)
     {
+        if (!Connected("show leaderboard " + id))
+        {
+            return;
+        }
         Debug.Log("[PlayServices] show leaderboard " + id + ", best score " + GetBestScore(id));
     }
 

@@ -129,6 +129,7 @@ public class JobTests
 		Assert.True (e == null);
 		Assert.Equal (1, Play.Count ("explosion(Clone)"));
 		Assert.Equal ("100", s.uimanager.textscore.text);
+		Assert.Equal (100, PlayerPrefs.GetInt ("hightscore"));
 		Assert.Single (s.managerScript.listgameitem);
 		Assert.True (s.uimanager.panelend.transform.Find ("win").gameObject.activeSelf);
 		Assert.True (s.camfolow.amin.enabled);
@@ -225,7 +226,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ScoreShowsPopupsAndKeepsTheBestAtTheEnd ()
+	public void ScoreShowsPopupsAndTheRunningTotal ()
 	{
 		Scene s = Play.Level (1, false);
 		Canvatword.Instance.ShowGame (s.player.transform, 300);
@@ -237,8 +238,6 @@ public class JobTests
 		Assert.Equal ("500", s.uimanager.textscore.text);
 		Play.Seconds (1);
 		Assert.False (popups.GetChild (1).gameObject.activeSelf);
-		s.uimanager.LostMenu (false);
-		Assert.Equal (500, PlayerPrefs.GetInt ("hightscore"));
 	}
 
 	[Fact]
@@ -373,8 +372,10 @@ public class JobTests
 		Assert.Equal (GPConnectionState.STATE_CONNECTED, GooglePlayConnection.State);
 		Assert.Equal (1234567, GooglePlayManager.Instance.GetBestScore (dgdgdg.leaderboard_tank_1990_lb));
 		Assert.Contains ("1234567", shown);
+		PlayerPrefs.SetInt ("hightscore", 2345678);
 		Play.Do (s, "board");
 		Assert.Equal (GPConnectionState.STATE_DISCONNECTED, GooglePlayConnection.State);
+		Assert.Equal (1234567, GooglePlayManager.Instance.GetBestScore (dgdgdg.leaderboard_tank_1990_lb));
 	}
 
 	[Fact]

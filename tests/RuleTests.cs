@@ -189,6 +189,7 @@ public class RuleTests
 		Scene s = Play.Level (1, false);
 		PlayerPrefs.SetInt ("hightscore", 900);
 		UImanager.score = 500;
+		Canvatword.Instance.ShowGame (s.player.transform, 300);
 		s.uimanager.LostMenu (true);
 		Assert.Equal (900, PlayerPrefs.GetInt ("hightscore"));
 		Assert.True (s.uimanager.getplayerdata);
