@@ -188,10 +188,10 @@ public static class Program
 		GameObject promo = s.loaddatajson.showads;
 		string promoted = promo.activeSelf ? promo.transform.FindChild ("name").GetComponent<Text> ().text : "hidden";
 		return string.Format (CultureInfo.InvariantCulture,
-			"level {0} | score {1} | lives {2} | enemies to come {3}, alive {4} | player {5} power {6} | icons: {7} | pickup: {8} | panel: {9} | view: {10} | promo: {12}{11}",
+			"level {0} | score {1} | lives {2} | enemies to come {3}, alive {4} | player {5} power {6} | icons: {7} | pickup: {8} | panel: {9} | view: {10} | promo: {11}{12}",
 			s.uimanager.select, s.uimanager.textscore.text, s.uimanager.textlife.text, ManaGer._countemty, m._emtyinsceen.Count,
 			s.player.transform.position, Playermuving._star, lit.Count == 0 ? "none" : string.Join (",", lit), pickup, panel,
-			s.camfolow.is2d ? "overhead" : "chase", exit, promoted);
+			s.camfolow.is2d ? "overhead" : "chase", promoted, exit);
 	}
 
 	static void RunTools (Scene s)

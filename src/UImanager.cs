@@ -29,9 +29,10 @@ public class UImanager : MonoBehaviour
 	/// <summary>Shows the total with points added, and keeps it as the best score where it is higher.</summary>
 	public void GettxtNowScore (int points)
 	{
-		textscore.text = (score + points).ToString ();
-		if (score + points > PlayerPrefs.GetInt ("hightscore")) {
-			PlayerPrefs.SetInt ("hightscore", score + points);
+		int total = score + points;
+		textscore.text = total.ToString ();
+		if (total > PlayerPrefs.GetInt ("hightscore")) {
+			PlayerPrefs.SetInt ("hightscore", total);
 			PlayerPrefs.Save ();
 		}
 	}
