@@ -101,9 +101,9 @@ public static class Program
 			s.playermuving.GetBullet (false);
 			return null;
 		case "back":
-			Host.Hold (KeyCode.A);
+			Host.Hold (KeyCode.Escape);
 			Host.Frame ();
-			Host.Release (KeyCode.A);
+			Host.Release (KeyCode.Escape);
 			Host.Frame ();
 			return null;
 		case "wait":

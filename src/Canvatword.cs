@@ -50,7 +50,7 @@ public class Canvatword : MonoBehaviour {
 		// 25 steps of 0.02 s keep each popup visible for about half a second.
 		for (int i = 0; i < 25; i++) {
 			yield return new WaitForSeconds (0.02f);
-			transform.Translate (0, 0.02f, 0);
+			_object.transform.Translate (0, 0.02f, 0);
 		}
 		_object.SetActive (false);
 	}

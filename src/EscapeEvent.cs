@@ -18,8 +18,8 @@ public class EscapeEvent : MonoBehaviour {
 	}
 	void Update()
 	{
-		// The A key triggers the action for the current state.
-		if (Input.GetKeyDown(KeyCode.A))
+		// The back key (Escape) triggers the action for the current state.
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			GetStyleAction (_onstyke);
 		}

@@ -17,6 +17,7 @@ public class LisderBoad : MonoBehaviour {
 		if (GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED) {
 			SA_StatusBar.text = "Disconnecting from Play Service...";
 			GooglePlayConnection.Instance.Disconnect ();
+			return;
 		} else {
 			SA_StatusBar.text = "Connecting to Play Service...";
 			GooglePlayConnection.Instance.Connect ();

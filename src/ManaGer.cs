@@ -292,6 +292,7 @@ public class ManaGer : MonoBehaviour
 			yield return new WaitForSeconds (0.2f); 
 			if (i % 2 == 0) {
 				_bosinsceen.transform.FindChild ("wall").gameObject.SetActive (true);
+				_bosinsceen.transform.FindChild ("iron").gameObject.SetActive (true);
 			} else {
 				_bosinsceen.transform.FindChild ("iron").gameObject.SetActive (false);			
 			}
@@ -308,6 +309,7 @@ public class ManaGer : MonoBehaviour
 			yield return new WaitForSeconds (0.2f);
 			if (i % 2 == 0) {
 				_bosinsceen.transform.FindChild ("wall").gameObject.SetActive (true);
+				_bosinsceen.transform.FindChild ("iron").gameObject.SetActive (true);
 			} else {
 				_bosinsceen.transform.FindChild ("iron").gameObject.SetActive (false);
 			}

@@ -9,10 +9,10 @@ using System.Collections.Generic;
 /// </summary>
 public class Showitemmanager : MonoBehaviour {
 	/// <summary>
-	/// Set false when the same item is picked while active; the running loop sees it, restarts the
+	/// Holds each item picked again while active; that item's running loop takes it out, restarts the
 	/// timer from full and exits.
 	/// </summary>
-	bool get = true;
+	HashSet<string> get = new HashSet<string> ();
 	public GameObject getiyem;
 	public static Showitemmanager instance;
 	void Start () {
@@ -38,19 +38,18 @@ public class Showitemmanager : MonoBehaviour {
 						// steps.
 						yield return new WaitForSeconds (time/100);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
-						if (!get) {
-							get = true;    
+						if (get.Remove (item)) {
 							ManaGer._itemFreeze = false;
 							// The restarted coroutine finds the flag already cleared, so it begins
 							// a new full period.
 							StartCoroutine (Delay (item, time));
-							break;
+							yield break;
 						}
 					}
 					ManaGer._itemFreeze = false;
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
 				} else {
-					get = false;
+					get.Add (item);
 				}
 				break;
 			case "add":
@@ -73,8 +72,7 @@ public class Showitemmanager : MonoBehaviour {
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
 				break;
 			case "upbost":
-				// bosst also guards the boss armour coroutine, so this item counts as active while
-				// it runs.
+				// bosst marks this item as active; the boss armour coroutine sets and clears it too.
 				if (!ManaGer.Instance.bosst) {
 					ManaGer.Instance.bosst = true;
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount = 1;
@@ -82,16 +80,16 @@ public class Showitemmanager : MonoBehaviour {
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = true;
 						yield return new WaitForSeconds (time/100);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
-						if (!get) {
-							get = true;
+						if (get.Remove (item)) {
 							ManaGer.Instance.bosst = false;
 							StartCoroutine (Delay (item, time));
-							break;
+							yield break;
 						}
 					}
+					ManaGer.Instance.bosst = false;
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
 				} else {
-					get = false;
+					get.Add (item);
 				}
 				break;
 			case "bv":
@@ -103,19 +101,18 @@ public class Showitemmanager : MonoBehaviour {
 						Playermuving.Instance.GetItemNevedie(true);
 						yield return new WaitForSeconds (time/100);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
-						if (!get) {
-							get = true;  
+						if (get.Remove (item)) {
 							Playermuving.Instance._neverdie = false;
 							Playermuving.Instance.GetItemNevedie(false);
 							StartCoroutine (Delay (item, time));
-							break;
+							yield break;
 						}
 					}
 					Playermuving.Instance._neverdie = false;
 					Playermuving.Instance.GetItemNevedie(false);
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
 				} else {
-					get = false;
+					get.Add (item);
 				}
 				break;
 			case "bom":

@@ -49,7 +49,7 @@ public class mapma : MonoBehaviour
                 Debug.Log("xupongs dongf");
             }
             
-            if (sm !="_")
+            if (sm !="_" && sm != "\n")
             {
                 Instantiate(mmmmap, new Vector2(x, y), transform.rotation);
             }

@@ -28,12 +28,12 @@ public class runeditor : MonoBehaviour
     {
         instance = true;
         bettew = tree;
+        lastx = transform.position.x;
+        lasty = transform.position.y;
     }
     /// <summary>
     /// A tile is placed only when the position changes on exactly one axis. A diagonal move places
-    /// nothing and keeps the old last position. Update runs before LateUpdate, and while a brush
-    /// flag is ticked Getnew resets the last position each frame, so these checks only see a change
-    /// when no flag is set.
+    /// nothing and only moves the last position on.
     /// </summary>
     private void LateUpdate()
     {
@@ -71,14 +71,14 @@ public class runeditor : MonoBehaviour
                 }
 
             }
+            lastx = transform.position.x;
+            lasty = transform.position.y;
         } 
     }
     
     private void Getnew()
     {
         gameObject.GetComponent<SpriteRenderer>().sprite = bettew.GetComponent<SpriteRenderer>().sprite;
-        lastx = transform.position.x;
-        lasty = transform.position.y;
     }
     private void Create()
     {

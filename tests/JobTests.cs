@@ -214,6 +214,9 @@ public class JobTests
 		s.managerScript.StartCoroutine (s.managerScript.Delayshowboss ());
 		Play.Seconds (0.5f);
 		Assert.True (boss.transform.Find ("wall").gameObject.activeSelf);
+		Assert.False (boss.transform.Find ("iron").gameObject.activeSelf);
+		Play.Seconds (0.2f);
+		Assert.True (boss.transform.Find ("iron").gameObject.activeSelf);
 		Play.Seconds (1);
 		Assert.True (boss.transform.Find ("iron").gameObject.activeSelf);
 		Assert.False (boss.transform.Find ("wall").gameObject.activeSelf);
@@ -231,10 +234,12 @@ public class JobTests
 		Scene s = Play.Level (1, false);
 		Canvatword.Instance.ShowGame (s.player.transform, 300);
 		Canvatword.Instance.ShowGame (s.player.transform, 200);
-		Host.Frame ();
+		Play.Seconds (0.2f);
 		Transform popups = Play.Named ("popups").transform;
 		Assert.Equal ("300", popups.GetChild (0).GetComponent<Text> ().text);
 		Assert.True (popups.GetChild (1).gameObject.activeSelf);
+		Assert.True (popups.GetChild (1).position.y > s.player.transform.position.y);
+		Assert.Equal (Vector3.zero, popups.parent.position);
 		Assert.Equal ("500", s.uimanager.textscore.text);
 		Play.Seconds (1);
 		Assert.False (popups.GetChild (1).gameObject.activeSelf);
@@ -320,9 +325,9 @@ public class JobTests
 		Scene s = Scene.Tools ();
 		Host.Frame ();
 		string tiles = Program.Tiles (s, null);
-		Assert.StartsWith ("15 brick(0.00, 0.00, 0.00)", tiles);
+		Assert.StartsWith ("12 brick(0.00, 0.00, 0.00)", tiles);
 		Assert.Contains ("iron(0.72, 0.24, 0.00)", tiles);
-		Assert.Contains ("water(1.92, 0.48, 0.00)", tiles);
+		Assert.Contains ("water(1.68, 0.48, 0.00)", tiles);
 	}
 
 	[Fact]
@@ -330,17 +335,21 @@ public class JobTests
 	{
 		Host.Reset (1);
 		Scene s = Scene.Tools ();
+		s.brush.transform.position = new Vector3 (0.48f, 0, 0);
 		s.brush._iron = true;
 		Host.Frame ();
 		Assert.Equal ("iron", s.brush.GetComponent<SpriteRenderer> ().sprite.name);
-		s.brush._iron = false;
-		s.brush.transform.position = new Vector3 (0.5f, 0, 0);
+		Assert.Equal ("0", Program.Tiles (s, s.mapparent.transform));
+		s.brush.transform.position = new Vector3 (1, 0, 0);
 		Host.Frame ();
-		Assert.Equal (new Vector3 (0.48f, 0, 0), s.brush.transform.position);
-		Assert.Equal ("1 iron(0.00, 0.00, 0.00)", Program.Tiles (s, s.mapparent.transform));
-		s.brush.transform.position = new Vector3 (0.96f, 0.48f, 0);
+		Assert.Equal (new Vector3 (0.96f, 0, 0), s.brush.transform.position);
+		Assert.Equal ("1 iron(0.48, 0.00, 0.00)", Program.Tiles (s, s.mapparent.transform));
+		s.brush.transform.position = new Vector3 (1.44f, 0.48f, 0);
 		Host.Frame ();
 		Assert.StartsWith ("1 ", Program.Tiles (s, s.mapparent.transform));
+		s.brush.transform.position = new Vector3 (1.44f, 0.96f, 0);
+		Host.Frame ();
+		Assert.EndsWith (" iron(1.44, 0.48, 0.00)", Program.Tiles (s, s.mapparent.transform));
 	}
 
 	[Fact]
@@ -373,8 +382,10 @@ public class JobTests
 		Assert.Equal (1234567, GooglePlayManager.Instance.GetBestScore (dgdgdg.leaderboard_tank_1990_lb));
 		Assert.Contains ("1234567", shown);
 		PlayerPrefs.SetInt ("hightscore", 2345678);
-		Play.Do (s, "board");
+		string second = Play.Output (() => Play.Do (s, "board"));
 		Assert.Equal (GPConnectionState.STATE_DISCONNECTED, GooglePlayConnection.State);
+		Assert.DoesNotContain ("submit", second);
+		Assert.DoesNotContain ("show leaderboard", second);
 		Assert.Equal (1234567, GooglePlayManager.Instance.GetBestScore (dgdgdg.leaderboard_tank_1990_lb));
 	}
 

@@ -170,7 +170,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void APickUpTakenAgainRestartsItsTimer ()
+	public void APickUpTakenAgainRestartsOnlyItsOwnTimer ()
 	{
 		Scene s = Play.Level (1, false);
 		s.icons.Getitem ("time", 2);
@@ -181,6 +181,30 @@ public class RuleTests
 		Play.Seconds (1);
 		Assert.False (ManaGer._itemFreeze);
 		Assert.False (s.icons.getiyem.transform.Find ("time").GetChild (0).GetComponent<Image> ().enabled);
+		Play.Seconds (3);
+		s.icons.Getitem ("time", 40);
+		s.icons.Getitem ("bv", 30);
+		Play.Seconds (1);
+		s.icons.Getitem ("bv", 30);
+		Play.Seconds (0.4f);
+		Assert.True (ManaGer._itemFreeze && s.playermuving._neverdie);
+		Assert.True (s.icons.getiyem.transform.Find ("bv").GetChild (0).GetComponent<Image> ().enabled);
+		Play.Seconds (29.4f);
+		Assert.True (s.playermuving._neverdie);
+		Play.Seconds (9.4f);
+		Assert.False (ManaGer._itemFreeze);
+	}
+
+	[Fact]
+	public void BaseArmourTakenAfterItsIconRanOutLightsItAgain ()
+	{
+		Scene s = Play.Level (1, false);
+		Object.Instantiate (s.managerScript.allitem [4], s.player.transform.position, Quaternion.identity);
+		Play.Seconds (61);
+		Assert.False (s.icons.getiyem.transform.Find ("upbost").GetChild (0).GetComponent<Image> ().enabled);
+		Object.Instantiate (s.managerScript.allitem [4], s.player.transform.position, Quaternion.identity);
+		Play.Seconds (0.1f);
+		Assert.True (s.icons.getiyem.transform.Find ("upbost").GetChild (0).GetComponent<Image> ().enabled);
 	}
 
 	[Fact]
