@@ -10,8 +10,7 @@ public class Danduoi : MonoBehaviour {
 		transform.GetChild (0).gameObject.SetActive (false);
 		GetComponent<SphereCollider> ().enabled = true;
 		transform.GetChild (1).gameObject.SetActive (true);
-		AudioSource a = Resources.Load("audi/bird_stone") as AudioSource;
-		bayra = a;
+		bayra = Resources.Load("audi/bird_stone") as AudioSource;
 	}
 
 	void OnCollisionEnter (Collision collision)

@@ -50,7 +50,7 @@ public class Dansungmay : MonoBehaviour
                 // cleared only when the list is empty and ManaGer._countemty is 0. The star rating
                 // is saved under "starlv" plus the selected level.
                 ManaGer.Instance._emtyinsceen.Remove(other.gameObject);
-                GameObject bum =Instantiate(bumenamy, other.gameObject.transform.position, transform.rotation) as GameObject;
+                GameObject bum =Instantiate(bumenamy, other.gameObject.transform.position, transform.rotation);
                 Destroy(other.gameObject);
                 Destroy(bum, 2);
                 if (ManaGer.Instance._emtyinsceen.Count == 0 && ManaGer._countemty==0)

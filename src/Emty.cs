@@ -67,7 +67,7 @@ public class Emty : MonoBehaviour {
 		if (ManaGer._isplay&&!ManaGer._itemFreeze) {
 			_timeforfire += Time.deltaTime;
 			if (_timeforfire > _timedelay) {
-				_file = Instantiate (_bull, _gun.transform.position, _gun.transform.rotation) as GameObject;
+				_file = Instantiate (_bull, _gun.transform.position, _gun.transform.rotation);
 				if (this.gameObject.name == "Emty_gun(Clone)") {
 					_file.gameObject.GetComponent<bull> ()._speed = 10;
 				}

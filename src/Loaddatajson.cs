@@ -75,8 +75,7 @@ public class Loaddatajson : MonoBehaviour {
 		valuechek = int.Parse (amount ["number"].ToString ());
 		for (int i = 1; i <= valuechek; i++) {
 			Dictionary<string, object> tt = (Dictionary<string,object>) listgame [i.ToString()];
-			Listgame x = new Listgame (tt ["name"].ToString (), tt ["link"].ToString (), tt ["icon"].ToString ());
-			Listlinkgame.Add (x);
+			Listlinkgame.Add (new Listgame (tt ["name"].ToString (), tt ["link"].ToString (), tt ["icon"].ToString ()));
 		}
 		// Delayed by one second before the first pick is shown.
 		Invoke ("ShowGameADS", 1f);

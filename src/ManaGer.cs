@@ -110,7 +110,7 @@ public class ManaGer : MonoBehaviour
 			valueemty4++;
 		} 
 			
-		_makeemty = Instantiate (emtyforcreate, _creareemty [_position].position, transform.rotation) as GameObject;
+		_makeemty = Instantiate (emtyforcreate, _creareemty [_position].position, transform.rotation);
 		_emtyinsceen.Add (_makeemty);
 		// Kept hidden for 0.8 s while the spawn marker shows, then activated if not destroyed
 		// meanwhile.
@@ -186,7 +186,7 @@ public class ManaGer : MonoBehaviour
 
 
 		_bettent = allitem [value];
-		listgameitem.Add (Instantiate (_bettent, new Vector3 (_xposition, 0, _yposition), transform.rotation) as GameObject);
+		listgameitem.Add (Instantiate (_bettent, new Vector3 (_xposition, 0, _yposition), transform.rotation));
 		StartCoroutine (DelayDistroiitemone (listgameitem [listgameitem.Count - 1]));
 	}
 	IEnumerator DelayDistroiitemone(GameObject  _object)
@@ -226,11 +226,11 @@ public class ManaGer : MonoBehaviour
 				break;
 			}
 			if (name == "1" || name == "2" || name == "3") {
-				maplv.Add (Instantiate (create, new Vector3 (_xdetal, 0, _ydetal), transform.rotation) as GameObject);
-				maplv.Add (Instantiate (create, new Vector3 (_xdetal, 0.24f, _ydetal), transform.rotation) as GameObject);
+				maplv.Add (Instantiate (create, new Vector3 (_xdetal, 0, _ydetal), transform.rotation));
+				maplv.Add (Instantiate (create, new Vector3 (_xdetal, 0.24f, _ydetal), transform.rotation));
 			}
 			if (name == "4") {
-				maplv.Add (Instantiate (create, new Vector3 (_xdetal, -0.24f, _ydetal), transform.rotation) as GameObject);
+				maplv.Add (Instantiate (create, new Vector3 (_xdetal, -0.24f, _ydetal), transform.rotation));
 			}
 
 			// Every char, including the newline and unknown ones, moves x by one cell before the
@@ -271,7 +271,7 @@ public class ManaGer : MonoBehaviour
 	public void Itemdestroiallitem()
 	{
 		for (int i = 0; i < _emtyinsceen.Count; i++) {
-			GameObject ff = Instantiate (makeeffct, _emtyinsceen [i].gameObject.transform.position, transform.rotation) as GameObject;
+			GameObject ff = Instantiate (makeeffct, _emtyinsceen [i].gameObject.transform.position, transform.rotation);
 			ff.transform.localScale += new Vector3 (1, 1, 1);
 			Destroy (_emtyinsceen [i]);
 		}

@@ -161,7 +161,6 @@ public class Playermuving : MonoBehaviour
             GetComponent<Animator>().enabled = true;
             GetComponent<Animator>().SetInteger("star", _star);
             UImanager.Instance.UiMuving(_value);
-            int  a= 0;
        
                 // In the 2D view the model is turned to an absolute angle; in the 3D view it is
                 // turned relative to its current heading once per key press.
@@ -199,7 +198,6 @@ public class Playermuving : MonoBehaviour
                                 // ExitMuving re-arms it.
                                 if (isrotay)
                                 {
-                                    a = 1;
                                     isrotay = false;
 
                                 }
@@ -300,17 +298,17 @@ public class Playermuving : MonoBehaviour
 								// Below full power: at most one bullet alive and half a second
 								// between shots.
 								if (_countbulls.Count < 1 && _timedelayshoot > .5f) {
-									GameObject _getallnew = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation) as GameObject;
+									GameObject _getallnew = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
 									_countbulls.Add (_getallnew);
-									_timedelayshoot = (0);
-                                GameObject _getsung = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation) as GameObject;
+									_timedelayshoot = 0;
+                                GameObject _getsung = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
                                 Destroy (_getsung, .5f);
 								}
 							} else if (_countbulls.Count < 2 && _timedelayshoot > .2f) {
-								GameObject _getallnew = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation) as GameObject;
+								GameObject _getallnew = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
 								_countbulls.Add (_getallnew);
-								_timedelayshoot = (0);
-                            GameObject _getsung = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation) as GameObject;
+								_timedelayshoot = 0;
+                            GameObject _getsung = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
                             Destroy (_getsung, .5f);
 							}
 
@@ -436,7 +434,7 @@ public class Playermuving : MonoBehaviour
         if (!_neverdie && calll)
         {
             calll = false;
-            GameObject _getmakedie = Instantiate(MakeEffctDie, transform.position, Quaternion.identity) as GameObject;
+            GameObject _getmakedie = Instantiate(MakeEffctDie, transform.position, Quaternion.identity);
             Destroy(_getmakedie, 2);
             transform.FindChild("nap").gameObject.SetActive(false);
             transform.FindChild("play3D").gameObject.SetActive(false);

@@ -84,7 +84,7 @@ public class runeditor : MonoBehaviour
     {
         // The tile goes at the position being left (lastx, lasty), not the current one, so a
         // one-cell drag fills the cell just vacated.
-        GameObject aa= Instantiate(bettew, new Vector2(lastx,lasty), transform.rotation) as GameObject;
+        GameObject aa= Instantiate(bettew, new Vector2(lastx,lasty), transform.rotation);
         aa.transform.SetParent(parent);
         lastx = transform.position.x;
         lasty = transform.position.y;
