@@ -36,7 +36,7 @@ public class Showitemmanager : MonoBehaviour {
 						ManaGer._itemFreeze = true;
 						// 100 steps of time/100 drain fill by 0.01 each, e.g. time 20 gives 0.2 s
 						// steps.
-						yield return new WaitForSeconds (time/100);
+						yield return new WaitForSeconds (time/delayloop);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
 						if (get.Remove (item)) {
 							ManaGer._itemFreeze = false;
@@ -56,7 +56,7 @@ public class Showitemmanager : MonoBehaviour {
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount = 1;
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = true;
 				for (int i = 0; i < delayloop; i++) {
-					yield return new WaitForSeconds (time/100);
+					yield return new WaitForSeconds (time/delayloop);
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
 				}
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
@@ -66,7 +66,7 @@ public class Showitemmanager : MonoBehaviour {
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = true;
 				getiyem.transform.FindChild (item).GetChild (1).gameObject.GetComponent<Text> ().text = Playermuving._star.ToString ();
 				for (int i = 0; i < delayloop; i++) {
-					yield return new WaitForSeconds (time/100);
+					yield return new WaitForSeconds (time/delayloop);
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
 				}
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
@@ -78,7 +78,7 @@ public class Showitemmanager : MonoBehaviour {
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount = 1;
 					for (int i = 0; i < delayloop; i++) {
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = true;
-						yield return new WaitForSeconds (time/100);
+						yield return new WaitForSeconds (time/delayloop);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
 						if (get.Remove (item)) {
 							ManaGer.Instance.bosst = false;
@@ -99,7 +99,7 @@ public class Showitemmanager : MonoBehaviour {
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = true;
 						Playermuving.Instance._neverdie = true;   
 						Playermuving.Instance.GetItemNevedie(true);
-						yield return new WaitForSeconds (time/100);
+						yield return new WaitForSeconds (time/delayloop);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
 						if (get.Remove (item)) {
 							Playermuving.Instance._neverdie = false;
@@ -119,7 +119,7 @@ public class Showitemmanager : MonoBehaviour {
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount = 1;
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = true;
 				for (int i = 0; i < delayloop; i++) {
-					yield return new WaitForSeconds (time/100);
+					yield return new WaitForSeconds (time/delayloop);
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
 				}
 				getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
