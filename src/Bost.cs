@@ -4,7 +4,7 @@ public class Bost : MonoBehaviour
 {
     private GameObject con;
     private bool coocon;  
-    private bool child;
+    private bool nochild;
     /// <summary>
     /// Objects not named "notdie" must have a child, which counter-spins 2 degrees per axis per
     /// frame. Objects with no children spin themselves 1 degree per axis per frame.
@@ -17,15 +17,15 @@ public class Bost : MonoBehaviour
             coocon = true;
             con = transform.GetChild(0).gameObject;
         }
-        child = false;
+        nochild = false;
         if (transform.GetChildCount()==0)
         {
-            child = true;
+            nochild = true;
         }
     }
     private void Update()
     {
-        if (child)
+        if (nochild)
         {
             transform.Rotate(new Vector3(1, 1, 1));
         }

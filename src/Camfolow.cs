@@ -25,7 +25,7 @@ public class Camfolow : MonoBehaviour
     private float delayy;
     private float delayz;
     private bool call=true;
-    private bool get=true;
+    private bool capture=true;
     public void VibrateCamera()
     {
         amin.enabled = true;
@@ -94,9 +94,9 @@ public class Camfolow : MonoBehaviour
                 // The angles are captured once per transition and then eased to (90, 0, 0) at 100
                 // degrees per second. eulerAngles lie in 0 to 360, so a yaw of 350 travels down to
                 // 0 and takes 3.5 s.
-                if (get)
+                if (capture)
                 {
-                    get = false;
+                    capture = false;
                     delayx = transform.eulerAngles.x;
                     delayy = transform.eulerAngles.y;
                     delayz = transform.eulerAngles.z;
@@ -120,7 +120,7 @@ public class Camfolow : MonoBehaviour
                 if (transform.position == taget.transform.position)
                 {
                     // Re-arms the angle capture for the next switch to overhead.
-                    get = true;
+                    capture = true;
                     Oncangeview = false;
                 }
             }

@@ -19,9 +19,9 @@ public class Canvatword : MonoBehaviour {
 		scoreitem = 0;
 		value = 0;
 		Instance = this;
-		foreach (Transform tt in transform.GetChild (0).gameObject.transform) {
-			showtext.Add (tt.gameObject);
-			tt.gameObject.SetActive (false);
+		foreach (Transform popup in transform.GetChild (0).gameObject.transform) {
+			showtext.Add (popup.gameObject);
+			popup.gameObject.SetActive (false);
 		}
 	}
 	public void ShowGame(Transform position, float _score)

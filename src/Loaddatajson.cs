@@ -69,13 +69,13 @@ public class Loaddatajson : MonoBehaviour {
 		Dictionary<string, object> dic = Json.Deserialize (_getdata) as Dictionary<string, object>;
 		Dictionary<string, object >  listgame = (Dictionary<string,object>) dic["moregame"];
 		Dictionary<string, object >  amount = (Dictionary<string,object>) dic["amount"];
-		Dictionary<string, object> tt1 = (Dictionary<string,object>) listgame ["1"];
+		Dictionary<string, object> first = (Dictionary<string,object>) listgame ["1"];
 		// The entry count comes from amount.number; keys in moregame must run "1" to that number
 		// or the cast in the loop throws.
 		valuechek = int.Parse (amount ["number"].ToString ());
 		for (int i = 1; i <= valuechek; i++) {
-			Dictionary<string, object> tt = (Dictionary<string,object>) listgame [i.ToString()];
-			Listlinkgame.Add (new Listgame (tt ["name"].ToString (), tt ["link"].ToString (), tt ["icon"].ToString ()));
+			Dictionary<string, object> game = (Dictionary<string,object>) listgame [i.ToString()];
+			Listlinkgame.Add (new Listgame (game ["name"].ToString (), game ["link"].ToString (), game ["icon"].ToString ()));
 		}
 		// Delayed by one second before the first pick is shown.
 		Invoke ("ShowGameADS", 1f);

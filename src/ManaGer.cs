@@ -205,13 +205,13 @@ public class ManaGer : MonoBehaviour
 		maplv.Clear ();
 		// Map text is read char by char: 1 tile, 2 iron, 3 tree get two stacked blocks, 4 water
 		// one block below floor, newline starts the next row.
-		char[] ss = Resources.Load<TextAsset> ("matrixmap" + lv.ToString ()).ToString ().ToCharArray ();
+		char[] map = Resources.Load<TextAsset> ("matrixmap" + lv.ToString ()).ToString ().ToCharArray ();
 		_xdetal = 0;
 		// Rows start at z 6 and go down 0.24 per newline.
 		_ydetal = 6;
-		for (int i = 0; i < ss.Length; i++) {
-			string name = ss [i].ToString ();
-			switch (name) {
+		for (int i = 0; i < map.Length; i++) {
+			string cell = map [i].ToString ();
+			switch (cell) {
 			case "1":
 				create = _tille;
 				break;
@@ -225,18 +225,18 @@ public class ManaGer : MonoBehaviour
 				create = water;
 				break;
 			}
-			if (name == "1" || name == "2" || name == "3") {
+			if (cell == "1" || cell == "2" || cell == "3") {
 				maplv.Add (Instantiate (create, new Vector3 (_xdetal, 0, _ydetal), transform.rotation));
 				maplv.Add (Instantiate (create, new Vector3 (_xdetal, 0.24f, _ydetal), transform.rotation));
 			}
-			if (name == "4") {
+			if (cell == "4") {
 				maplv.Add (Instantiate (create, new Vector3 (_xdetal, -0.24f, _ydetal), transform.rotation));
 			}
 
 			// Every char, including the newline and unknown ones, moves x by one cell before the
 			// newline check resets it.
 			_xdetal += 0.24f;
-			if (name == "\n") {
+			if (cell == "\n") {
 				_xdetal = 0;
 				_ydetal -= 0.24f;
 			}
@@ -271,8 +271,8 @@ public class ManaGer : MonoBehaviour
 	public void Itemdestroiallitem()
 	{
 		for (int i = 0; i < _emtyinsceen.Count; i++) {
-			GameObject ff = Instantiate (makeeffct, _emtyinsceen [i].gameObject.transform.position, transform.rotation);
-			ff.transform.localScale += new Vector3 (1, 1, 1);
+			GameObject effect = Instantiate (makeeffct, _emtyinsceen [i].gameObject.transform.position, transform.rotation);
+			effect.transform.localScale += new Vector3 (1, 1, 1);
 			Destroy (_emtyinsceen [i]);
 		}
 		_emtyinsceen.Clear ();

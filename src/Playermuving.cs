@@ -70,8 +70,8 @@ public class Playermuving : MonoBehaviour
     private bool isrotay = true;
     public float _speed = 10;
     public GameObject MakeEffctDie;
-    private float xx = .12f;
-    private float yy = .12f;
+    private float startx = .12f;
+    private float starty = .12f;
     public List<GameObject> _countbulls = new List<GameObject>();
     private float delaytagetmuving;
     private float _speedjumpplayer = .24f;
@@ -80,7 +80,7 @@ public class Playermuving : MonoBehaviour
     public float _speedfolow = 10;
     private float cell_size=.12f;
 
-    private bool calll = true;
+    private bool candie = true;
     public static int GetStarlv=3;
     public GameObject bullet;
     public GameObject make;
@@ -111,8 +111,8 @@ public class Playermuving : MonoBehaviour
         Gun = transform.FindChild("play3D").transform.FindChild("gun").gameObject;
         _timedelayshoot = 0;
         transform.GetChild(0).gameObject.SetActive(false);
-        xx = this.transform.position.x;
-        yy = this.transform.position.y;
+        startx = this.transform.position.x;
+        starty = this.transform.position.y;
         die=false;
     }
     public void PlayGame()
@@ -235,12 +235,12 @@ public class Playermuving : MonoBehaviour
                         // Euler y is read back from 0 to 360, so 270 is folded to -90 to match the
                         // left case. Angles that are not whole multiples of 90 after truncation
                         // match no case and keep the old heading.
-                        int _gettaga = (int)(transform.FindChild("play3D").gameObject.transform.eulerAngles.y);
-                        if (_gettaga == 270)
+                        int angle = (int)(transform.FindChild("play3D").gameObject.transform.eulerAngles.y);
+                        if (angle == 270)
                         {
-                            _gettaga = -90;
+                            angle = -90;
                         }
-                        switch (_gettaga)
+                        switch (angle)
                         {
                             case 0:
                                 Stylemuve = Stylemuving.up;
@@ -278,15 +278,15 @@ public class Playermuving : MonoBehaviour
     }
 
 			/// <summary>
-			/// bull is true while the fire control is held. Firing needs child 0 to be active,
+			/// fire is true while the fire control is held. Firing needs child 0 to be active,
 			/// which is off during the intro and after the last life is lost.
 			/// </summary>
-			public void GetBullet(bool bull)
+			public void GetBullet(bool fire)
 			{ 
 
 				if (Time.timeScale!=0 && !die) {
 					
-					if (bull) {
+					if (fire) {
 						
 
 
@@ -298,18 +298,18 @@ public class Playermuving : MonoBehaviour
 								// Below full power: at most one bullet alive and half a second
 								// between shots.
 								if (_countbulls.Count < 1 && _timedelayshoot > .5f) {
-									GameObject _getallnew = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
-									_countbulls.Add (_getallnew);
+									GameObject shell = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
+									_countbulls.Add (shell);
 									_timedelayshoot = 0;
-                                GameObject _getsung = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
-                                Destroy (_getsung, .5f);
+                                GameObject flash = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
+                                Destroy (flash, .5f);
 								}
 							} else if (_countbulls.Count < 2 && _timedelayshoot > .2f) {
-								GameObject _getallnew = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
-								_countbulls.Add (_getallnew);
+								GameObject shell = Instantiate (bullet, Gun.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
+								_countbulls.Add (shell);
 								_timedelayshoot = 0;
-                            GameObject _getsung = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
-                            Destroy (_getsung, .5f);
+                            GameObject flash = Instantiate (sungfect, px.transform.position, transform.FindChild ("play3D").gameObject.transform.rotation);
+                            Destroy (flash, .5f);
 							}
 
 
@@ -425,17 +425,17 @@ public class Playermuving : MonoBehaviour
 
     #region deleplaygame
     /// <summary>
-    /// Stops movement first. calll blocks a second death from starting before the respawn two
+    /// Stops movement first. candie blocks a second death from starting before the respawn two
     /// seconds later, and _neverdie ignores hits during invulnerability.
     /// </summary>
     public void Die()
     {
         ExitMuving();
-        if (!_neverdie && calll)
+        if (!_neverdie && candie)
         {
-            calll = false;
-            GameObject _getmakedie = Instantiate(MakeEffctDie, transform.position, Quaternion.identity);
-            Destroy(_getmakedie, 2);
+            candie = false;
+            GameObject explosion = Instantiate(MakeEffctDie, transform.position, Quaternion.identity);
+            Destroy(explosion, 2);
             transform.FindChild("nap").gameObject.SetActive(false);
             transform.FindChild("play3D").gameObject.SetActive(false);
             transform.FindChild("sungmay").gameObject.SetActive(false);
@@ -456,7 +456,7 @@ public class Playermuving : MonoBehaviour
     {
             transform.FindChild("play3D").gameObject.transform.eulerAngles = new Vector3(0, 0, 0);
             Showitemmanager.instance.Deleteallitem();
-            calll = true;
+            candie = true;
             die = false;
             transform.FindChild("nap").gameObject.SetActive(true);
             transform.FindChild("play3D").gameObject.SetActive(true);

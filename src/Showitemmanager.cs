@@ -12,7 +12,7 @@ public class Showitemmanager : MonoBehaviour {
 	/// Holds each item picked again while active; that item's running loop takes it out, restarts the
 	/// timer from full and exits.
 	/// </summary>
-	HashSet<string> get = new HashSet<string> ();
+	HashSet<string> takenagain = new HashSet<string> ();
 	public GameObject getiyem;
 	public static Showitemmanager instance;
 	void Start () {
@@ -38,7 +38,7 @@ public class Showitemmanager : MonoBehaviour {
 						// steps.
 						yield return new WaitForSeconds (time/delayloop);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
-						if (get.Remove (item)) {
+						if (takenagain.Remove (item)) {
 							ManaGer._itemFreeze = false;
 							// The restarted coroutine finds the flag already cleared, so it begins
 							// a new full period.
@@ -49,7 +49,7 @@ public class Showitemmanager : MonoBehaviour {
 					ManaGer._itemFreeze = false;
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
 				} else {
-					get.Add (item);
+					takenagain.Add (item);
 				}
 				break;
 			case "add":
@@ -80,7 +80,7 @@ public class Showitemmanager : MonoBehaviour {
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = true;
 						yield return new WaitForSeconds (time/delayloop);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
-						if (get.Remove (item)) {
+						if (takenagain.Remove (item)) {
 							ManaGer.Instance.bosst = false;
 							StartCoroutine (Delay (item, time));
 							yield break;
@@ -89,7 +89,7 @@ public class Showitemmanager : MonoBehaviour {
 					ManaGer.Instance.bosst = false;
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
 				} else {
-					get.Add (item);
+					takenagain.Add (item);
 				}
 				break;
 			case "bv":
@@ -101,7 +101,7 @@ public class Showitemmanager : MonoBehaviour {
 						Playermuving.Instance.GetItemNevedie(true);
 						yield return new WaitForSeconds (time/delayloop);
 						getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().fillAmount -= 0.01f;
-						if (get.Remove (item)) {
+						if (takenagain.Remove (item)) {
 							Playermuving.Instance._neverdie = false;
 							Playermuving.Instance.GetItemNevedie(false);
 							StartCoroutine (Delay (item, time));
@@ -112,7 +112,7 @@ public class Showitemmanager : MonoBehaviour {
 					Playermuving.Instance.GetItemNevedie(false);
 					getiyem.transform.FindChild (item).GetChild (0).gameObject.GetComponent<Image> ().enabled = false;
 				} else {
-					get.Add (item);
+					takenagain.Add (item);
 				}
 				break;
 			case "bom":

@@ -46,7 +46,7 @@ public class UImanagerinput : MonoBehaviour
                 .Play();
             }
 
-            var data = make.transform.localScale;
+            var scale = make.transform.localScale;
 
             for (int i = 0; i < 20; i++)
             {
@@ -60,7 +60,7 @@ public class UImanagerinput : MonoBehaviour
                     make.transform.localScale += new Vector3(deta, deta, deta);
                 }
             }
-            make.transform.localScale = data;
+            make.transform.localScale = scale;
 
             alow = true;
 
@@ -71,9 +71,9 @@ public class UImanagerinput : MonoBehaviour
 
 
     public int _valuecheck;
-    	public void GetStyle(int _valuecchecksryle)
+    	public void GetStyle(int style)
     {
-        _valuecheck = _valuecchecksryle;
+        _valuecheck = style;
     }
     void OurtCheck()
     {
@@ -90,9 +90,9 @@ public class UImanagerinput : MonoBehaviour
     /// <summary>
     /// Passes the string straight to Application.OpenURL.
     /// </summary>
-    public void OpenRating(string ulr)
+    public void OpenRating(string url)
     {
-        Application.OpenURL(ulr);
+        Application.OpenURL(url);
 
 
     }

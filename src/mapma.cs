@@ -8,7 +8,7 @@ public class mapma : MonoBehaviour
     public GameObject Create3;
     public GameObject Create4;
     public GameObject mmmmap;
-    private char[] dm;
+    private char[] cells;
     private float x;
     private float y;
 
@@ -19,15 +19,15 @@ public class mapma : MonoBehaviour
         // .text throws.
         TextAsset file = Resources.Load("data2") as TextAsset;
         map = file.text;
-        dm = map.ToCharArray();
-        string sm = string.Empty;
+        cells = map.ToCharArray();
+        string cell = string.Empty;
         // Each character is one cell 0.24 units wide, and rows step up in y. Digits 1 to 4 select
         // a prefab that stays selected for following characters. Example: "12\n3" puts cells at
         // (0,0), (0.24,0), then (0,0.24).
-        for (int i = 0; i < dm.Length; i++)
+        for (int i = 0; i < cells.Length; i++)
         {
-            sm = dm[i].ToString();
-            switch (sm)
+            cell = cells[i].ToString();
+            switch (cell)
             {
                 case "1":
                     mmmmap= Create1;
@@ -44,18 +44,18 @@ public class mapma : MonoBehaviour
                 default:
                     break;
             }
-            if (sm != "\n")
+            if (cell != "\n")
             {
                 Debug.Log("xupongs dongf");
             }
             
-            if (sm !="_" && sm != "\n")
+            if (cell !="_" && cell != "\n")
             {
                 Instantiate(mmmmap, new Vector2(x, y), transform.rotation);
             }
             // x advances before the newline check, so the reset to 0 takes effect on a line break.
             x += 0.24f;
-            if (sm== "\n")
+            if (cell== "\n")
             {
                 x = 0;
                 y += 0.24f;

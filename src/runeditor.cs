@@ -84,8 +84,8 @@ public class runeditor : MonoBehaviour
     {
         // The tile goes at the position being left (lastx, lasty), not the current one, so a
         // one-cell drag fills the cell just vacated.
-        GameObject aa= Instantiate(bettew, new Vector2(lastx,lasty), transform.rotation);
-        aa.transform.SetParent(parent);
+        GameObject tile= Instantiate(bettew, new Vector2(lastx,lasty), transform.rotation);
+        tile.transform.SetParent(parent);
         lastx = transform.position.x;
         lasty = transform.position.y;
     }
