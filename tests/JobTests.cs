@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of the plan, played through the example's scene.</summary>
+/// <summary>One test for each thing the game does, played through the example's scene.</summary>
 public class JobTests
 {
 	[Fact]
